@@ -1,0 +1,73 @@
+using UnityEngine;
+
+/// <summary>
+/// Shows the winner text blinking every maxTime seconds, or a fixed failure message.
+/// </summary>
+[System.Serializable]
+public class winnerScript : MonoBehaviour
+{
+
+	float maxTime = 0.5f;
+	float runningTime;
+	bool isActive = false;
+	public GUIText myText;
+	bool isShowBanner = false;
+	int delayCunter = 0;
+
+	float screenDpi;
+
+	public virtual void Start ()
+	{
+		delayCunter = 0;
+		screenDpi = Screen.dpi;
+
+		// Below 300 dpi counts as a phone; the y position is in viewport units for a GUIText.
+		if ( screenDpi < 300 ) {	//for phone
+			float yPos = 0.68f;
+			var pos = transform.position;
+			pos.y = yPos;
+			transform.position = pos;
+			myText.fontSize = 100;
+		} else {
+			float yPos = 0.75f; //for tablet		
+			var pos = transform.position;
+			pos.y = yPos;
+			transform.position = pos;
+			myText.fontSize = 150;
+		}
+	}
+
+
+	public virtual void Update ()
+	{
+		if ( isShowBanner ) {
+			delayCunter++;
+			// Blinking starts only after two frames with the banner shown.
+			if ( delayCunter >= 2 ) {
+				//count time elapsed here
+				runningTime += Time.deltaTime;
+				if ( runningTime > maxTime ) {
+					runningTime = 0;
+					isActive = ! isActive;
+					if ( isActive ) myText.enabled = true; else myText.enabled = false; 
+				}
+			}
+		}
+	}
+
+
+
+	/// <summary>
+	/// 1 starts blinking; 2 stops it and shows the failure text steadily. Other values do nothing.
+	/// </summary>
+	public virtual void showBanner ( float banner ) {
+		if ( banner == 1f ) isShowBanner = true;
+		if ( banner == 2f ) {
+			isShowBanner = false;
+			myText.enabled = true;
+			myText.text = "OPS..";
+		}
+	}
+
+
+}

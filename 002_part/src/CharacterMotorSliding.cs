@@ -1,0 +1,13 @@
+using UnityEngine;
+
+/// <summary>
+/// Serializable so Unity stores these fields as one nested group inside the component that holds
+/// it.
+/// </summary>
+[System.Serializable]
+public class CharacterMotorSliding {
+    public bool enabled= true;
+    public float slidingSpeed= 15;
+    public float sidewaysControl= 1.0f;
+    public float speedControl= 0.4f;
+}
