@@ -66,7 +66,7 @@ public static class Scene
 	}
 
 	/// <summary>The six touch buttons, with the given control and scaling scripts on one object.</summary>
-	public static void Buttons(Type control, Type scaling)
+	public static GameObject Buttons(Type control, Type scaling)
 	{
 		var go = new GameObject("touchControls");
 		var scripts = new[] { go.AddComponent(control), go.AddComponent(scaling) };
@@ -77,6 +77,7 @@ public static class Scene
 			var button = Add<GUITexture>(names[i], i < 4 ? new Vector3(-7, 11.7f, 0) : new Vector3(-20, 2.9f, 0));
 			foreach (var script in scripts) script.GetType().GetField(names[i]).SetValue(script, button);
 		}
+		return go;
 	}
 
 	/// <summary>A touch at the centre of a button texture, in screen pixels (y up).</summary>
