@@ -13,7 +13,8 @@ public class CourseTests : Frames
 		Host.LoadLevel("level_one");
 		Host.Step();
 		Assert.False(Visible("Cube2") || Find("topBox2").collider.enabled);
-		var player = Level("level_one");
+		Step(1.5f);
+		var player = Find("worker(Clone)");
 		Assert.Equal(Color.green, Find("topBox1").renderer.material.color);
 		Assert.True(Visible("Cube2") && Visible("topBox2") && Find("topBox2").collider.enabled);
 		Assert.False(Visible("Cube3"));
