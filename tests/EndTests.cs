@@ -31,6 +31,7 @@ public class EndTests : Frames
 	[Fact]
 	public void LivesRateTheStarsAndWaterAfterBoxEightSinksTheBoat()
 	{
+		PlayerPrefs.SetInt("my_points_level_one", 1500);
 		var player = Level("level_one");
 		LandOn(player, water);
 		LandOn(player, "topBox1");
@@ -38,6 +39,8 @@ public class EndTests : Frames
 		LandOn(player, Scene.boatSpot);
 		// Under 10 s all three bonuses stack: 800 - 50 + 100 + 600.
 		Assert.True(Shown("Points: 1450") && Shown("500 bonus, less then 10 sec!"));
+		// A lower score keeps the record.
+		Assert.Equal(1500, PlayerPrefs.GetInt("my_points_level_one"));
 		Assert.Equal(2, PlayerPrefs.GetInt("level_one_stars"));
 		Assert.Equal("", PlayerPrefs.GetString("level_two_locked"));
 
@@ -80,7 +83,9 @@ public class EndTests : Frames
 	public void RunTimerCountsUntilTheRunEnds()
 	{
 		Level("level_one");
-		Step(63.5f, 0.5f);
+		Step(56.5f, 0.5f);
+		// A hitch: one frame steps past the minute mark.
+		Host.Step(7);
 		Assert.True(Shown("Run time: 1:05"));
 		Find("lives").SendMessage("OnMouseUp");
 		Step(10, 0.5f);

@@ -935,7 +935,7 @@ public class ThirdPersonController : MonoBehaviour {
 
 			}	
 
-			if(!isStopAnimation) {
+			if(!isStopAnimation && _animation) {
 				_animation.Stop();
 				isStopAnimation = true;
 			}
@@ -1226,9 +1226,9 @@ public class ThirdPersonController : MonoBehaviour {
 				reloadMsg = "500 bonus, less then 10 sec!";
 			}
 			
-			if (Application.loadedLevelName == "level_one") PlayerPrefs.SetInt("my_points_level_one", numberOfPoints);
-			if (Application.loadedLevelName == "level_two") PlayerPrefs.SetInt("my_points_level_two", numberOfPoints);
-			if (Application.loadedLevelName == "level_three") PlayerPrefs.SetInt("my_points_level_three", numberOfPoints);
+			if (Application.loadedLevelName == "level_one" && numberOfPoints > recordPoints) PlayerPrefs.SetInt("my_points_level_one", numberOfPoints);
+			if (Application.loadedLevelName == "level_two" && numberOfPoints > recordPoints) PlayerPrefs.SetInt("my_points_level_two", numberOfPoints);
+			if (Application.loadedLevelName == "level_three" && numberOfPoints > recordPoints) PlayerPrefs.SetInt("my_points_level_three", numberOfPoints);
 			
 		}
 		

@@ -50,12 +50,12 @@ public class timeControl : MonoBehaviour
 			// Seconds are total rounded seconds minus counted minutes. For example, 125.4 s with 2
 			// minutes gives 5.
 			secPassed = Mathf.RoundToInt(timeSince) - minPassed * 60;
-			// If a minute has passed, reset seconds and increment minutes.
-			if (secPassed == 60)
+			// For each minute that has passed, take 60 from the seconds and increment minutes.
+			while (secPassed >= 60)
 			{
 				minPassed++;
-				secPassed = 0;
-			}//END if (secPassed == 60)
+				secPassed -= 60;
+			}//END while (secPassed >= 60)
 		}//END if(IS_RUNNING)
 		// A new style is built on every OnGUI call, and OnGUI can run several times per frame.
 		labelStyle = new GUIStyle("label");
