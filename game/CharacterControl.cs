@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Values are fixed explicitly, so reordering the members keeps their stored numbers.

@@ -135,7 +135,7 @@ public class ThirdPersonController : MonoBehaviour {
 	private bool isBoatInstatiated = false;
 	private bool isWakeInstatiated = false;
 	private bool isHitBoat = false;
-	private object boatGameObject;
+	private UnityEngine.Object boatGameObject;
 	private bool isStopAnimation = false;
 	private GameObject wakeGameObject;
 	private bool isCube2Enabeld = false;
@@ -919,9 +919,9 @@ public class ThirdPersonController : MonoBehaviour {
 			
 			// Falling in after box 8 while the boat exists ends the run. The stars are rated on
 			// one life fewer than the current count.
-			if(lastHitTopBox == 8 && (boatGameObject as UnityEngine.Object) != null) {
+			if(lastHitTopBox == 8 && boatGameObject != null) {
 
-				Destroy(boatGameObject as UnityEngine.Object);
+				Destroy(boatGameObject);
 				reloadMsg = "Boat gone!";
 				isGameOver = true;
 				

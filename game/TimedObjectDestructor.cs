@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Destroys its own GameObject timeOut seconds after Awake.
@@ -29,7 +28,7 @@ public class TimedObjectDestructor : MonoBehaviour
 			// Detached children are moved to the root and survive the destroy.
 			transform.DetachChildren();
 		}//END if(detachChildren)
-		UnityEngine.Object.DestroyObject((UnityEngine.Object)this.gameObject);
+		DestroyObject(gameObject);
 	}
 	
 	public virtual void Main ()

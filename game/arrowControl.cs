@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Touch controls for four direction arrows and two mode buttons. Other scripts read the static Is*

@@ -21,7 +21,7 @@ public class boxFlickerControl : MonoBehaviour
 	public virtual void Update ()
 	{
 		runningTime += Time.deltaTime;
-		if ( runningTime > (float) flickerTime ) {
+		if ( runningTime > flickerTime ) {
 			if ( flickOn ) {
 				gameObject.collider.enabled = true;
 				gameObject.renderer.enabled = true;

@@ -13,7 +13,7 @@ public class lifetimeControl : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator  Start ()
 	{
-		yield return new WaitForSeconds ( (float) destroyTime);
+		yield return new WaitForSeconds ( destroyTime);
 		Destroy ( gameObject );
 	}
 

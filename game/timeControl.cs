@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Shows elapsed run time as minutes:seconds. The counters are static so other scripts can read or
@@ -72,11 +71,11 @@ public class timeControl : MonoBehaviour
 		// Pads single-digit seconds, so 3 minutes 7 seconds shows as "3:07".
 		if (secPassed < 10)
 		{
-			GUI.Label(new Rect(10, 10, 600, 100), RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Run time: ", minPassed), ":0"), secPassed), labelStyle);
+			GUI.Label(new Rect(10, 10, 600, 100), "Run time: " + minPassed + ":0" + secPassed, labelStyle);
 		}
 		else
 		{
-			GUI.Label(new Rect(10, 10, 600, 100), RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Run time: ", minPassed), ":"), secPassed), labelStyle);
+			GUI.Label(new Rect(10, 10, 600, 100), "Run time: " + minPassed + ":" + secPassed, labelStyle);
 		}
 	}//END OnGUI
 	
