@@ -64,16 +64,16 @@ public class ArrowControlBB : MonoBehaviour
 
 	public virtual void TapSelect()
 	{
-		var array = Input.touches;
-		for (int i = 0; i < array.Length; i++)
+		var touches = Input.touches;
+		for (int i = 0; i < touches.Length; i++)
 		{
 			// Moved and Canceled touches neither set nor clear anything. A finger that slides off
 			// a button leaves its flag set until a touch ends over a button.
-			if (array[i].phase == TouchPhase.Began || array[i].phase == TouchPhase.Stationary)
+			if (touches[i].phase == TouchPhase.Began || touches[i].phase == TouchPhase.Stationary)
 			{
 				// The directions are exclusive. If one touch hits several direction buttons, the
 				// last one tested (up, down, left, right) wins.
-				if (myUpArrow.HitTest(array[i].position, UnityEngine.Camera.main))
+				if (myUpArrow.HitTest(touches[i].position, Camera.main))
 				{
 					IsUpArrow = true;
 					IsDownArrow = false;
@@ -86,7 +86,7 @@ public class ArrowControlBB : MonoBehaviour
 					myLeftArrow.color = normalArrowColor;
 					myRightArrow.color = normalArrowColor;
 				}
-				if (myDownArrow.HitTest(array[i].position, UnityEngine.Camera.main))
+				if (myDownArrow.HitTest(touches[i].position, Camera.main))
 				{
 					IsDownArrow = true;
 					IsUpArrow = false;
@@ -97,7 +97,7 @@ public class ArrowControlBB : MonoBehaviour
 					myLeftArrow.color = normalArrowColor;
 					myRightArrow.color = normalArrowColor;
 				}
-				if (myLeftArrow.HitTest(array[i].position, UnityEngine.Camera.main))
+				if (myLeftArrow.HitTest(touches[i].position, Camera.main))
 				{
 					IsLeftArrow = true;
 					IsUpArrow = false;
@@ -108,7 +108,7 @@ public class ArrowControlBB : MonoBehaviour
 					myDownArrow.color = normalArrowColor;
 					myRightArrow.color = normalArrowColor;
 				}
-				if (myRightArrow.HitTest(array[i].position, UnityEngine.Camera.main))
+				if (myRightArrow.HitTest(touches[i].position, Camera.main))
 				{
 					IsRightArrow = true;
 					IsUpArrow = false;
@@ -121,20 +121,20 @@ public class ArrowControlBB : MonoBehaviour
 				}
 				// Bouncer and runner have separate flags, so both can be true together. Only their
 				// tint is exclusive.
-				if (myBouncer.HitTest(array[i].position, UnityEngine.Camera.main))
+				if (myBouncer.HitTest(touches[i].position, Camera.main))
 				{
 					IsBouncer = true;
 					myBouncer.color = Color.Lerp(myRunner.color, Color.red, Time.time);
 					myRunner.color = normalArrowColor;
 				}
-				if (myRunner.HitTest(array[i].position, UnityEngine.Camera.main))
+				if (myRunner.HitTest(touches[i].position, Camera.main))
 				{
 					IsRunner = true;
 					myRunner.color = Color.Lerp(myRunner.color, Color.red, Time.time);
 					myBouncer.color = normalArrowColor;
 				}
 				// A touch on no button restores every tint but leaves all flags as they were.
-				if (!myUpArrow.HitTest(array[i].position, UnityEngine.Camera.main) && !myDownArrow.HitTest(array[i].position, UnityEngine.Camera.main) && !myLeftArrow.HitTest(array[i].position, UnityEngine.Camera.main) && !myRightArrow.HitTest(array[i].position, UnityEngine.Camera.main) && !myRunner.HitTest(array[i].position, UnityEngine.Camera.main) && !myBouncer.HitTest(array[i].position, UnityEngine.Camera.main))
+				if (!myUpArrow.HitTest(touches[i].position, Camera.main) && !myDownArrow.HitTest(touches[i].position, Camera.main) && !myLeftArrow.HitTest(touches[i].position, Camera.main) && !myRightArrow.HitTest(touches[i].position, Camera.main) && !myRunner.HitTest(touches[i].position, Camera.main) && !myBouncer.HitTest(touches[i].position, Camera.main))
 				{
 					myUpArrow.color = normalArrowColor;
 					myDownArrow.color = normalArrowColor;
@@ -144,11 +144,11 @@ public class ArrowControlBB : MonoBehaviour
 					myRunner.color = normalArrowColor;
 				}
 			}
-			else if (array[i].phase == TouchPhase.Ended)
+			else if (touches[i].phase == TouchPhase.Ended)
 			{
 				// Releasing over any direction clears all four direction flags and every tint,
 				// including bouncer and runner. It does not clear IsBouncer or IsRunner.
-				if (myUpArrow.HitTest(array[i].position, UnityEngine.Camera.main))
+				if (myUpArrow.HitTest(touches[i].position, Camera.main))
 				{
 					IsUpArrow = false;
 					IsDownArrow = false;
@@ -161,7 +161,7 @@ public class ArrowControlBB : MonoBehaviour
 					myRunner.color = normalArrowColor;
 					myBouncer.color = normalArrowColor;
 				}
-				if (myDownArrow.HitTest(array[i].position, UnityEngine.Camera.main))
+				if (myDownArrow.HitTest(touches[i].position, Camera.main))
 				{
 					IsUpArrow = false;
 					IsDownArrow = false;
@@ -174,7 +174,7 @@ public class ArrowControlBB : MonoBehaviour
 					myRunner.color = normalArrowColor;
 					myBouncer.color = normalArrowColor;
 				}
-				if (myLeftArrow.HitTest(array[i].position, UnityEngine.Camera.main))
+				if (myLeftArrow.HitTest(touches[i].position, Camera.main))
 				{
 					IsUpArrow = false;
 					IsDownArrow = false;
@@ -187,7 +187,7 @@ public class ArrowControlBB : MonoBehaviour
 					myRunner.color = normalArrowColor;
 					myBouncer.color = normalArrowColor;
 				}
-				if (myRightArrow.HitTest(array[i].position, UnityEngine.Camera.main))
+				if (myRightArrow.HitTest(touches[i].position, Camera.main))
 				{
 					IsUpArrow = false;
 					IsDownArrow = false;
@@ -200,13 +200,13 @@ public class ArrowControlBB : MonoBehaviour
 					myRunner.color = normalArrowColor;
 					myBouncer.color = normalArrowColor;
 				}
-				if (myBouncer.HitTest(array[i].position, UnityEngine.Camera.main))
+				if (myBouncer.HitTest(touches[i].position, Camera.main))
 				{
 					IsBouncer = false;
 					myBouncer.color = normalArrowColor;
 					myRunner.color = normalArrowColor;
 				}
-				if (myRunner.HitTest(array[i].position, UnityEngine.Camera.main))
+				if (myRunner.HitTest(touches[i].position, Camera.main))
 				{
 					IsRunner = false;
 					myRunner.color = normalArrowColor;

@@ -25,27 +25,27 @@ public GUIText debugPrint;
 void Start () {
 
 //Disable ALl children for level 2 maze
-cube2.renderer.enabled =  false; disChild(cube2.transform);
-cube3.renderer.enabled =  false; disChild(cube3.transform);
-cube4.renderer.enabled =  false; disChild(cube4.transform);
-cube5.renderer.enabled =  false; disChild(cube5.transform);
-cube6.renderer.enabled =  false; disChild(cube6.transform);
-cube7.renderer.enabled =  false; disChild(cube7.transform);
-cube8.renderer.enabled =  false; disChild(cube8.transform);
+cube2.renderer.enabled =  false; disableChild(cube2.transform);
+cube3.renderer.enabled =  false; disableChild(cube3.transform);
+cube4.renderer.enabled =  false; disableChild(cube4.transform);
+cube5.renderer.enabled =  false; disableChild(cube5.transform);
+cube6.renderer.enabled =  false; disableChild(cube6.transform);
+cube7.renderer.enabled =  false; disableChild(cube7.transform);
+cube8.renderer.enabled =  false; disableChild(cube8.transform);
 
 if(Application.loadedLevelName=="level_two") //Maze block 
-    disChild(blocker_maze.transform); 
+    disableChild(blocker_maze.transform); 
   
 //Disable ALl children for level 3 rain garden building
 if(Application.loadedLevelName=="level_three") {
     
-    blocker_2.renderer.enabled = false; disChild(blocker_2.transform);
-    blocker_4.renderer.enabled = false; disChild(blocker_4.transform);
-    blocker_5.renderer.enabled = false; disChild(blocker_5.transform);
-    blocker_6.renderer.enabled = false; disChild(blocker_6.transform);
-    blocker_7.renderer.enabled = false; disChildRndr(blocker_7.transform);
-    blocker_9.renderer.enabled = false; disChild(blocker_9.transform);
-    disChild(blocker_10.transform);
+    blocker_2.renderer.enabled = false; disableChild(blocker_2.transform);
+    blocker_4.renderer.enabled = false; disableChild(blocker_4.transform);
+    blocker_5.renderer.enabled = false; disableChild(blocker_5.transform);
+    blocker_6.renderer.enabled = false; disableChild(blocker_6.transform);
+    blocker_7.renderer.enabled = false; disableChildRenderer(blocker_7.transform);
+    blocker_9.renderer.enabled = false; disableChild(blocker_9.transform);
+    disableChild(blocker_10.transform);
 }
 
 // Static, so it is reset here or a previous level's open menu would carry over.
@@ -83,7 +83,7 @@ LIVES= 3; IS_LIFE_UPDATED= false; guiTexture.texture= life_3_remain;
 /// Turns off the parent's collider and each direct child's collider and renderer. Grandchildren and
 /// the parent's own renderer are left as they are.
 /// </summary>
-public void disChild(Transform parent)
+public void disableChild(Transform parent)
 {
         // Loop through the children
         if (parent.collider != null) 
@@ -104,7 +104,7 @@ public void disChild(Transform parent)
 /// <summary>
 /// Hides direct children but leaves their colliders on, so they still block movement.
 /// </summary>
-public void disChildRndr(Transform parent)
+public void disableChildRenderer(Transform parent)
 {
         // Loop through the children
         foreach(Transform child in parent) {

@@ -114,7 +114,7 @@ public class ThirdPersonController : MonoBehaviour {
 	public AudioClip groundTouchSound;
 	public AudioClip deadSound;
 	
-	//string top box sound fags
+	//top box sound flags
 	private bool isPlayingSound = false;
 	private bool isPlayingSound1 = false;
 	private bool isPlayingSound2 = false;
@@ -128,23 +128,23 @@ public class ThirdPersonController : MonoBehaviour {
 	private bool isPlayingRedCarpetSound = false;
 	private bool isPlayingDeadSound = false;
 	private string isStopMusic = "false";
-	private bool isLadnminePointsReduced = false;
-	private bool isWindowBobmPointsReduced = false;
-	private bool isCogBobmPointsReduced = false;
+	private bool isLandminePointsReduced = false;
+	private bool isWindowBombPointsReduced = false;
+	private bool isCogBombPointsReduced = false;
 	public bool isHitAnyTopBox = false;
-	private bool isBoatInstatiated = false;
-	private bool isWakeInstatiated = false;
+	private bool isBoatInstantiated = false;
+	private bool isWakeInstantiated = false;
 	private bool isHitBoat = false;
 	private UnityEngine.Object boatGameObject;
 	private bool isStopAnimation = false;
 	private GameObject wakeGameObject;
-	private bool isCube2Enabeld = false;
-	private bool isCube3Enabeld = false;
-	private bool isCube4Enabeld = false;
-	private bool isCube5Enabeld = false;
-	private bool isCube6Enabeld = false;
-	private bool isCube7Enabeld = false;
-	private bool isCube8Enabeld = false;
+	private bool isCube2Enabled = false;
+	private bool isCube3Enabled = false;
+	private bool isCube4Enabled = false;
+	private bool isCube5Enabled = false;
+	private bool isCube6Enabled = false;
+	private bool isCube7Enabled = false;
+	private bool isCube8Enabled = false;
 	private bool isShowBannerCalled = false;
 
 	public void Awake () {
@@ -579,7 +579,7 @@ public class ThirdPersonController : MonoBehaviour {
 			transform.RotateAround (gameObj.transform.position, Vector3.up, 100 * Time.deltaTime);
 		}
 		
-		if(isWakeInstatiated && wakeGameObject != null) updateWake();
+		if(isWakeInstantiated && wakeGameObject != null) updateWake();
 	}
 
 	public void updateWake() {
@@ -587,9 +587,9 @@ public class ThirdPersonController : MonoBehaviour {
 		var yw = transform.position.y-4;			
 		var zw = transform.position.z;
 		
-		Vector3 waterJumperUserWacke = new Vector3(xw,yw,zw);
+		Vector3 wakePosition = new Vector3(xw,yw,zw);
 		
-		wakeGameObject.transform.position = waterJumperUserWacke;			
+		wakeGameObject.transform.position = wakePosition;			
 	}
 	
 	/// <summary>
@@ -601,16 +601,16 @@ public class ThirdPersonController : MonoBehaviour {
 	 	if (hit.gameObject.tag == "topBox1") {
 	 		hit.gameObject.renderer.material.color = Color.green;
 
-			if(!isCube2Enabeld) {
+			if(!isCube2Enabled) {
 		 		// GameObject.Find only returns active objects. The next cube and the level
 		 		// obstacles must stay active in the scene, with renderer and collider switched off
 		 		// until this call.
-		 		enblParentAndChild(GameObject.Find("Cube2").transform);
+		 		enableParentAndChild(GameObject.Find("Cube2").transform);
 				if (Application.loadedLevelName == "level_three") {
-					enblParentAndChild(GameObject.Find("block23").transform);
+					enableParentAndChild(GameObject.Find("block23").transform);
 				}
 				
-				isCube2Enabeld = true;
+				isCube2Enabled = true;
 			}
 
 			if(!pointsUpdatedTopBox1) {
@@ -633,13 +633,13 @@ public class ThirdPersonController : MonoBehaviour {
 		if (hit.gameObject.tag == "topBox2") {
 	 		hit.gameObject.renderer.material.color = Color.green;
 
-			if(!isCube3Enabeld) {
-		 		enblParentAndChild(GameObject.Find("Cube3").transform);
+			if(!isCube3Enabled) {
+		 		enableParentAndChild(GameObject.Find("Cube3").transform);
 				if (Application.loadedLevelName == "level_three") {
-					enblParentAndChild(GameObject.Find("block34").transform);
+					enableParentAndChild(GameObject.Find("block34").transform);
 				}
 				
-				isCube3Enabeld = true;
+				isCube3Enabled = true;
 			}
 			
 			if(!pointsUpdatedTopBox2) {
@@ -665,15 +665,15 @@ public class ThirdPersonController : MonoBehaviour {
 		if (hit.gameObject.tag == "topBox3") {
 	 		hit.gameObject.renderer.material.color = Color.green;
 	 		
-			if(!isCube4Enabeld) {
-		 		enblParentAndChild(GameObject.Find("Cube4").transform);
+			if(!isCube4Enabled) {
+		 		enableParentAndChild(GameObject.Find("Cube4").transform);
 				if (Application.loadedLevelName == "level_three") {
 					
-					enblParentAndChild(GameObject.Find("blockCylinder").transform);
+					enableParentAndChild(GameObject.Find("blockCylinder").transform);
 				}
 				
 				
-				isCube4Enabeld = true;
+				isCube4Enabled = true;
 			}
 
 			if(!pointsUpdatedTopBox3) {
@@ -698,13 +698,13 @@ public class ThirdPersonController : MonoBehaviour {
 		if (hit.gameObject.tag == "topBox4") {
 	 		hit.gameObject.renderer.material.color = Color.green;
 
-			if(!isCube5Enabeld) {
-		 		enblParentAndChild(GameObject.Find("Cube5").transform);
+			if(!isCube5Enabled) {
+		 		enableParentAndChild(GameObject.Find("Cube5").transform);
 				if (Application.loadedLevelName == "level_three") {
-					enblParentAndChild(GameObject.Find("block45").transform);
+					enableParentAndChild(GameObject.Find("block45").transform);
 				}
 				
-				isCube5Enabeld = true;
+				isCube5Enabled = true;
 			}
 
 			if(!pointsUpdatedTopBox4) {
@@ -730,14 +730,14 @@ public class ThirdPersonController : MonoBehaviour {
 		if (hit.gameObject.tag == "topBox5") {
 	 		hit.gameObject.renderer.material.color = Color.green;
 
-			if(!isCube6Enabeld) {
-		 		enblParentAndChild(GameObject.Find("Cube6").transform);
+			if(!isCube6Enabled) {
+		 		enableParentAndChild(GameObject.Find("Cube6").transform);
 				if (Application.loadedLevelName == "level_three") {
-					enblParentAndChild(GameObject.Find("cogWeel_1").transform);
-					enblParentAndChild(GameObject.Find("cogWeel_2").transform);
+					enableParentAndChild(GameObject.Find("cogWeel_1").transform);
+					enableParentAndChild(GameObject.Find("cogWeel_2").transform);
 				}
 				
-				isCube6Enabeld = true;
+				isCube6Enabled = true;
 			}
 
 			if(!pointsUpdatedTopBox5) { 
@@ -761,18 +761,18 @@ public class ThirdPersonController : MonoBehaviour {
 		if (hit.gameObject.tag == "topBox6") {
 	 		hit.gameObject.renderer.material.color = Color.green;
 
-			if(!isCube7Enabeld) {
-		 		enblParentAndChild(GameObject.Find("Cube7").transform);
+			if(!isCube7Enabled) {
+		 		enableParentAndChild(GameObject.Find("Cube7").transform);
 				
 				if (Application.loadedLevelName == "level_two") {
-					enblParentAndChild(GameObject.Find("blockers").transform);
+					enableParentAndChild(GameObject.Find("blockers").transform);
 				}
 
 				if (Application.loadedLevelName == "level_three") {
-					enblParentAndChild(GameObject.Find("blockRotateCube").transform);
+					enableParentAndChild(GameObject.Find("blockRotateCube").transform);
 				}
 				
-				isCube7Enabeld = true;
+				isCube7Enabled = true;
 			}
 			
 			if(!pointsUpdatedTopBox6) {
@@ -797,13 +797,13 @@ public class ThirdPersonController : MonoBehaviour {
 		if (hit.gameObject.tag == "topBox7") {
 	 		hit.gameObject.renderer.material.color = Color.green;
 
-			if(!isCube8Enabeld) {
-		 		enblParentAndChild(GameObject.Find("Cube8").transform);
+			if(!isCube8Enabled) {
+		 		enableParentAndChild(GameObject.Find("Cube8").transform);
 				if (Application.loadedLevelName == "level_three") {
-					enblParentAndChild(GameObject.Find("windowControl").transform);
+					enableParentAndChild(GameObject.Find("windowControl").transform);
 				}
 				
-				isCube8Enabeld = true;
+				isCube8Enabled = true;
 			}
 			
 			if(!pointsUpdatedTopBox7) {
@@ -830,32 +830,32 @@ public class ThirdPersonController : MonoBehaviour {
 
 
 
-			if(!isBoatInstatiated) {
+			if(!isBoatInstantiated) {
 				
 				// Each level has a fixed boat spot; any other scene name leaves the boat at the
 				// origin.
-				GameObject boatObje = Resources.Load("fishing_boat_jumper") as GameObject;		
+				GameObject boatPrefab = Resources.Load("fishing_boat_jumper") as GameObject;		
 				
-				float xx = 0.0f;
-				float yy = 0.0f;
-				float zz = 0.0f;
+				float boatX = 0.0f;
+				float boatY = 0.0f;
+				float boatZ = 0.0f;
 				if(Application.loadedLevelName == "level_one" ) {	
-					xx = 20.03349f;
-					yy = 0.04f;
-					zz = 31.86854f;
+					boatX = 20.03349f;
+					boatY = 0.04f;
+					boatZ = 31.86854f;
 				}
 				
 				if(Application.loadedLevelName == "level_two" ) {	
-					xx = 37.46869f;
-					yy = 0.47f;
-					zz = 45.92492f;
+					boatX = 37.46869f;
+					boatY = 0.47f;
+					boatZ = 45.92492f;
 				}
 
 				if(Application.loadedLevelName == "level_three" ) {	
 					
-					xx = 20.22221f;
-					yy = 1.56f;
-					zz = 31.66922f;
+					boatX = 20.22221f;
+					boatY = 1.56f;
+					boatZ = 31.66922f;
 				
 				}					
 
@@ -863,13 +863,13 @@ public class ThirdPersonController : MonoBehaviour {
 
 
 				
-				boatGameObject = Instantiate(boatObje, new Vector3(xx, yy, zz), Quaternion.identity);
+				boatGameObject = Instantiate(boatPrefab, new Vector3(boatX, boatY, boatZ), Quaternion.identity);
 
 
 
 
 
-				isBoatInstatiated = true;
+				isBoatInstantiated = true;
 			}
 
 
@@ -902,12 +902,12 @@ public class ThirdPersonController : MonoBehaviour {
 			isHitGround = false;
 			HealthControl.IS_LIFE_UPDATED = false;
 			isRotateAroundBcBlock = false;
-			isLadnminePointsReduced = false;
-			isWindowBobmPointsReduced = false;
-			isCogBobmPointsReduced = false;
+			isLandminePointsReduced = false;
+			isWindowBombPointsReduced = false;
+			isCogBombPointsReduced = false;
 			isHitAnyTopBox = true;
 			isStopAnimation = false;
-			isWakeInstatiated = false;			
+			isWakeInstantiated = false;			
 			
 			
 				
@@ -927,10 +927,10 @@ public class ThirdPersonController : MonoBehaviour {
 				
 
 				if(!isShowBannerCalled) {
-					GameObject tmp = GameObject.Find("winnerBanner");	
-					tmp.SendMessage("showBanner", 2.0f);
+					GameObject winnerBanner = GameObject.Find("winnerBanner");	
+					winnerBanner.SendMessage("showBanner", 2.0f);
 					isShowBannerCalled = true;
-					setWinnrStars(HealthControl.LIVES-1);
+					setWinnerStars(HealthControl.LIVES-1);
 				}
 
 			}	
@@ -942,11 +942,11 @@ public class ThirdPersonController : MonoBehaviour {
 
 			// The wake spawns once per water entry at the hit object's position. updateWake then
 			// keeps it 4 units below the player every frame.
-			if(!isWakeInstatiated) {	
+			if(!isWakeInstantiated) {	
 				GameObject prefab = Resources.Load("water_wake") as GameObject;
 
 				wakeGameObject = Instantiate(prefab, hit.gameObject.transform.position, Quaternion.identity) as GameObject;				
-				isWakeInstatiated = true;
+				isWakeInstantiated = true;
 			}		
 		
 		}
@@ -994,7 +994,7 @@ public class ThirdPersonController : MonoBehaviour {
 				isPlayingRedCarpetSound = true;
 			}
 			isStopAnimation = false;
-			isWakeInstatiated = false;
+			isWakeInstantiated = false;
 		}	
 
 		if (hit.gameObject.tag == "boat") {
@@ -1103,7 +1103,7 @@ public class ThirdPersonController : MonoBehaviour {
 	/// <summary>
 	/// Enables the object and its direct children only; grandchildren keep their state.
 	/// </summary>
-	public void enblParentAndChild(Transform parent) {
+	public void enableParentAndChild(Transform parent) {
 		if(parent.renderer != null) parent.renderer.enabled = true;
 		if(parent.collider != null) parent.collider.enabled = true;
 		
@@ -1165,11 +1165,11 @@ public class ThirdPersonController : MonoBehaviour {
 		
 		// Labels sit at 33% and 57% of the width. On a 1080-pixel-wide screen that is x = 356 and
 		// x = 616.
-		var screenDpiX = Mathf.RoundToInt(Screen.width*0.33f);
-		var screenPointsDpi = Mathf.RoundToInt(Screen.width*0.57f);
+		var pointsX = Mathf.RoundToInt(Screen.width*0.33f);
+		var recordX = Mathf.RoundToInt(Screen.width*0.57f);
 
-		GUI.Label(new Rect(screenDpiX, 10, 300, 100), "Points: " + numberOfPoints, style);
-		GUI.Label(new Rect(screenPointsDpi, 10, 300, 100), "Record: " + recordPoints, style);
+		GUI.Label(new Rect(pointsX, 10, 300, 100), "Points: " + numberOfPoints, style);
+		GUI.Label(new Rect(recordX, 10, 300, 100), "Record: " + recordPoints, style);
 		
 		
 	}
@@ -1186,7 +1186,7 @@ public class ThirdPersonController : MonoBehaviour {
 		if(!isWinner) HealthControl.IS_LIFE_OVER = true;
 		
 		if(isWinner) {
-			setWinnrStars(HealthControl.LIVES);
+			setWinnerStars(HealthControl.LIVES);
 		}
 		
 		
@@ -1206,8 +1206,8 @@ public class ThirdPersonController : MonoBehaviour {
 		// score are applied once.
 		if(isWinner && isJumpAllowed) {
 		
-			GameObject tmp = GameObject.Find("winnerBanner");	
-			tmp.SendMessage("showBanner", 1f);
+			GameObject winnerBanner = GameObject.Find("winnerBanner");	
+			winnerBanner.SendMessage("showBanner", 1f);
 
 			// The thresholds stack. A 9-second run passes all three checks and adds 100, 200 and
 			// 300, and the last message set is the one shown.
@@ -1240,39 +1240,39 @@ public class ThirdPersonController : MonoBehaviour {
 				buttonStyle =  new GUIStyle("button");
 				var msgStyle =  new GUIStyle("button");
 				
-				var token = new GUIStyle(GUI.skin.label);
+				var labelStyle = new GUIStyle(GUI.skin.label);
 				
 				screenWidth = Screen.width;
 				screenHeight = Screen.height;
 				
 				var xPos = 0;
 				var yPos = 0;
-				var ww = 0;
-				var hh = 0;
+				var buttonWidth = 0;
+				var buttonHeight = 0;
 				var msgY = 0;
 				if(!(screenDpi>=300)) {
 					buttonStyle.fontSize = 20;
-					token.fontSize = 20;
+					labelStyle.fontSize = 20;
 					msgStyle.fontSize = 20;
 					xPos = Mathf.RoundToInt(screenWidth*0.34f);
 					yPos = Mathf.RoundToInt(screenHeight*0.46f);
-					ww = 300;
-					hh = 50;
+					buttonWidth = 300;
+					buttonHeight = 50;
 					msgY = 65;
 				} else {
 					buttonStyle.fontSize = 40;
-					token.fontSize = 40;
+					labelStyle.fontSize = 40;
 					msgStyle.fontSize = 40;
 					xPos = Mathf.RoundToInt(screenWidth*0.35f);
 					yPos = Mathf.RoundToInt(screenHeight*0.4f);
-					ww = 600;
-					hh = 100;
+					buttonWidth = 600;
+					buttonHeight = 100;
 					msgY = 130;
 				}
 				
 				// The message sits msgY above RELOAD, and MENU sits msgY below it. That is 65
 				// pixels on lower-dpi screens.
-				var screenMsg = new Rect(xPos, yPos-msgY, ww, hh);
+				var screenMsg = new Rect(xPos, yPos-msgY, buttonWidth, buttonHeight);
 				
 				
 				
@@ -1282,7 +1282,7 @@ public class ThirdPersonController : MonoBehaviour {
 				
 				// RepeatButton reports true on every event while held. LIVES and the life flags
 				// are statics, which survive a scene load, so they are reset by hand first.
-				if (GUI.RepeatButton(new Rect(xPos, yPos, ww, hh), "RELOAD", buttonStyle)) {
+				if (GUI.RepeatButton(new Rect(xPos, yPos, buttonWidth, buttonHeight), "RELOAD", buttonStyle)) {
 						HealthControl.LIVES = 3;
 						HealthControl.IS_LIFE_UPDATED = false;
 						HealthControl.IS_LIFE_OVER = false;
@@ -1299,7 +1299,7 @@ public class ThirdPersonController : MonoBehaviour {
 						}				
 				   }
 				   
-				   if (GUI.RepeatButton(new Rect(xPos, yPos+msgY, ww, hh), "MENU", buttonStyle)) {
+				   if (GUI.RepeatButton(new Rect(xPos, yPos+msgY, buttonWidth, buttonHeight), "MENU", buttonStyle)) {
 						HealthControl.LIVES = 3;
 						HealthControl.IS_LIFE_UPDATED = false;
 						HealthControl.IS_LIFE_OVER = false;
@@ -1314,7 +1314,7 @@ public class ThirdPersonController : MonoBehaviour {
 	/// Stars equal the lives passed in. Only a three-star finish unlocks the next level, and a
 	/// count outside 1 to 3 writes nothing.
 	/// </summary>
-	public void setWinnrStars(int numOfLives) {
+	public void setWinnerStars(int numOfLives) {
 		if(Application.loadedLevelName == "level_one") {
 				if(numOfLives == 1) PlayerPrefs.SetInt("level_one_stars", 1);
 				if(numOfLives == 2) PlayerPrefs.SetInt("level_one_stars", 2);

@@ -31,27 +31,27 @@ public class block78_control : MonoBehaviour
 		if (timeSinceGround > 0.1F)
 		{
 			timeSinceGround = 0;
-			var num = UnityEngine.Random.Range(-100F, 100F);
+			var speed = UnityEngine.Random.Range(-100F, 100F);
 			if (rotateLeft)
 			{
 				// Scaling by only this frame's deltaTime keeps each turn to roughly a degree or
 				// two, which gives a jitter rather than a spin.
-				transform.Rotate(Vector3.left * Time.deltaTime * num);
+				transform.Rotate(Vector3.left * Time.deltaTime * speed);
 				rotateLeft = false;
 			}
 			else
 			{
-				transform.Rotate(Vector3.right * Time.deltaTime * num);
+				transform.Rotate(Vector3.right * Time.deltaTime * speed);
 				rotateLeft = true;
 			}
 			if (rotateUp)
 			{
-				transform.Rotate(Vector3.up * Time.deltaTime * num);
+				transform.Rotate(Vector3.up * Time.deltaTime * speed);
 				rotateUp = false;
 			}
 			else
 			{
-				transform.Rotate(Vector3.down * Time.deltaTime * num);
+				transform.Rotate(Vector3.down * Time.deltaTime * speed);
 				rotateUp = true;
 			}
 		}

@@ -20,8 +20,8 @@ public class blockRandomControl : MonoBehaviour
 		timeSinceGround += Time.deltaTime;
 		// The threshold is re-rolled every frame, so the jump interval varies randomly and ends up
 		// shorter on average than the midpoint of 1–3 s.
-		var num = UnityEngine.Random.Range(1F, 3F);
-		if (timeSinceGround > num)
+		var jumpInterval = UnityEngine.Random.Range(1F, 3F);
+		if (timeSinceGround > jumpInterval)
 		{
 			timeSinceGround = 0;
 			// Needs a Rigidbody on this object. The default ForceMode applies the force for this

@@ -54,12 +54,12 @@ public class showExplainedNew : MonoBehaviour
 	{
 
 	
-		GUIStyle gsyle = new GUIStyle("button");
+		GUIStyle buttonStyle = new GUIStyle("button");
 
 		// Below 300 dpi uses the small layout; otherwise every size is doubled, for example 300x50
 		// buttons become 600x100.
 		if ( screenDpi < 300 ) { // mobiles	
-			gsyle.fontSize = 20;
+			buttonStyle.fontSize = 20;
 
 			reloadBtnX = Mathf.RoundToInt ( screenWidth * 0.32f);
 			reloadBtnY = Mathf.RoundToInt ( screenHeight * 0.49f);
@@ -74,7 +74,7 @@ public class showExplainedNew : MonoBehaviour
 
 		}
 		else {
-			gsyle.fontSize = 40;
+			buttonStyle.fontSize = 40;
 
 			reloadBtnX = Mathf.RoundToInt ( screenWidth * 0.30f);
 			reloadBtnY = Mathf.RoundToInt ( screenHeight * 0.41f);
@@ -103,12 +103,12 @@ public class showExplainedNew : MonoBehaviour
 		GUI.Box ( new Rect( boxX , boxY , boxWidth, boxHeight ), string.Empty);
 
 		// RepeatButton stays true on every frame while held, so this block can run many times.
-		if ( GUI.RepeatButton (new Rect ( reloadBtnX , reloadBtnY , buttonWidth, buttonHeight ), "OK GOT IT!", gsyle)) {
+		if ( GUI.RepeatButton (new Rect ( reloadBtnX , reloadBtnY , buttonWidth, buttonHeight ), "OK GOT IT!", buttonStyle)) {
 			loadingSignText.text = "LOADING..";
 			isStartTimer = true;
 		}
 
-		if ( GUI.RepeatButton (new Rect ( reloadBtnX , reloadBtnY + buttonDeltaY , buttonWidth, buttonHeight ), "DON'T SHOW AGAIN!", gsyle)) {
+		if ( GUI.RepeatButton (new Rect ( reloadBtnX , reloadBtnY + buttonDeltaY , buttonWidth, buttonHeight ), "DON'T SHOW AGAIN!", buttonStyle)) {
 			loadingSignText.text = "LOADING..";
 			// Stored as the string "false" under show_help_image; readers must compare against
 			// that exact text.

@@ -12,13 +12,13 @@ public class winnerScript : MonoBehaviour
 	bool isActive = false;
 	public GUIText myText;
 	bool isShowBanner = false;
-	int delayCunter = 0;
+	int delayCounter = 0;
 
 	float screenDpi;
 
 	public virtual void Start ()
 	{
-		delayCunter = 0;
+		delayCounter = 0;
 		screenDpi = Screen.dpi;
 
 		// Below 300 dpi counts as a phone; the y position is in viewport units for a GUIText.
@@ -41,9 +41,9 @@ public class winnerScript : MonoBehaviour
 	public virtual void Update ()
 	{
 		if ( isShowBanner ) {
-			delayCunter++;
+			delayCounter++;
 			// Blinking starts only after two frames with the banner shown.
-			if ( delayCunter >= 2 ) {
+			if ( delayCounter >= 2 ) {
 				//count time elapsed here
 				runningTime += Time.deltaTime;
 				if ( runningTime > maxTime ) {
