@@ -55,14 +55,8 @@ IS_SHOW_MENU = false;
 if(Screen.dpi < 300) {
 // Screen.dpi is 0 when the platform cannot report it, so those screens also get the smaller icon.
 // The inset becomes half plus 10, so 64 wide becomes 42.
-float width = guiTexture.pixelInset.width/2 + 10; 
-Rect inset = guiTexture.pixelInset; inset.width = width; guiTexture.pixelInset = inset;
-float height = guiTexture.pixelInset.height/2 + 10; 
-inset = guiTexture.pixelInset; inset.height = height; guiTexture.pixelInset = inset; 
-float heightPos = transform.position.y + 0.02f; 
-Vector3 pos = transform.position; pos.y = heightPos; transform.position = pos;
-float widthPos = transform.position.x + 0.02f; 
-pos = transform.position; pos.x = widthPos; transform.position = pos;
+Rect inset = guiTexture.pixelInset; inset.width = inset.width/2 + 10; inset.height = inset.height/2 + 10; guiTexture.pixelInset = inset;
+Vector3 pos = transform.position; pos.y += 0.02f; pos.x += 0.02f; transform.position = pos;
 
 }
 
@@ -97,7 +91,6 @@ public void disableChild(Transform parent)
                 child.renderer.enabled = false;
             }
         }
-        return;
 }
   
   
@@ -113,7 +106,6 @@ public void disableChildRenderer(Transform parent)
                 child.renderer.enabled = false;
             }
         }
-        return;
 }
 
 void Update() {

@@ -31,7 +31,7 @@ public class ScalingControl : MonoBehaviour
 		upRect.x = arrowX;
 		upRect.y = upArrowY;
 		// Below 300 dpi buttons are 100 px square; at or above they are 200 px.
-		if (!(dpi >= 300))
+		if (dpi < 300)
 		{
 			upRect.width = 100;
 			upRect.height = 100;
@@ -47,7 +47,7 @@ public class ScalingControl : MonoBehaviour
 		var downRect = myDownArrow.pixelInset;
 		downRect.x = arrowX;
 		downRect.y = downArrowY;
-		if (!(dpi >= 300))
+		if (dpi < 300)
 		{
 			downRect.width = 100;
 			downRect.height = 100;
@@ -64,7 +64,7 @@ public class ScalingControl : MonoBehaviour
 		var leftRect = myLeftArrow.pixelInset;
 		leftRect.x = leftArrowX;
 		leftRect.y = sideArrowY;
-		if (!(dpi >= 300))
+		if (dpi < 300)
 		{
 			leftRect.width = 100;
 			leftRect.height = 100;
@@ -80,7 +80,7 @@ public class ScalingControl : MonoBehaviour
 		var rightRect = myRightArrow.pixelInset;
 		rightRect.x = rightArrowX;
 		rightRect.y = sideArrowY;
-		if (!(dpi >= 300))
+		if (dpi < 300)
 		{
 			rightRect.width = 100;
 			rightRect.height = 100;
@@ -97,7 +97,7 @@ public class ScalingControl : MonoBehaviour
 		var bouncerRect = myBouncer.pixelInset;
 		bouncerRect.x = bouncerX;
 		bouncerRect.y = bouncerY;
-		if (!(dpi >= 300))
+		if (dpi < 300)
 		{
 			bouncerRect.width = 100;
 			bouncerRect.height = 100;
@@ -115,7 +115,7 @@ public class ScalingControl : MonoBehaviour
 		var runnerRect = myRunner.pixelInset;
 		runnerRect.x = runnerX;
 		runnerRect.y = runnerY;
-		if (!(dpi >= 300))
+		if (dpi < 300)
 		{
 			runnerRect.width = 100;
 			runnerRect.height = 100;

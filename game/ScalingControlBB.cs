@@ -28,7 +28,7 @@ public class ScalingControlBB : MonoBehaviour
 		var upRect = myUpArrow.pixelInset;
 		upRect.x = arrowX;
 		upRect.y = upArrowY;
-		if (!(dpi >= 300))
+		if (dpi < 300)
 		{
 			upRect.width = 100;
 			upRect.height = 100;
@@ -46,7 +46,7 @@ public class ScalingControlBB : MonoBehaviour
 		var downRect = myDownArrow.pixelInset;
 		downRect.x = arrowX;
 		downRect.y = downArrowY;
-		if (!(dpi >= 300))
+		if (dpi < 300)
 		{
 			downRect.width = 100;
 			downRect.height = 100;
@@ -63,7 +63,7 @@ public class ScalingControlBB : MonoBehaviour
 		var leftRect = myLeftArrow.pixelInset;
 		leftRect.x = leftArrowX;
 		leftRect.y = sideArrowY;
-		if (!(dpi >= 300))
+		if (dpi < 300)
 		{
 			leftRect.width = 100;
 			leftRect.height = 100;
@@ -79,7 +79,7 @@ public class ScalingControlBB : MonoBehaviour
 		var rightRect = myRightArrow.pixelInset;
 		rightRect.x = rightArrowX;
 		rightRect.y = sideArrowY;
-		if (!(dpi >= 300))
+		if (dpi < 300)
 		{
 			rightRect.width = 100;
 			rightRect.height = 100;
@@ -96,7 +96,7 @@ public class ScalingControlBB : MonoBehaviour
 		var bouncerRect = myBouncer.pixelInset;
 		bouncerRect.x = bouncerX;
 		bouncerRect.y = bouncerY;
-		if (!(dpi >= 300))
+		if (dpi < 300)
 		{
 			bouncerRect.width = 100;
 			bouncerRect.height = 100;
@@ -114,7 +114,7 @@ public class ScalingControlBB : MonoBehaviour
 		var runnerRect = myRunner.pixelInset;
 		runnerRect.x = runnerX;
 		runnerRect.y = runnerY;
-		if (!(dpi >= 300))
+		if (dpi < 300)
 		{
 			runnerRect.width = 100;
 			runnerRect.height = 100;

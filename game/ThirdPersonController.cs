@@ -583,13 +583,7 @@ public class ThirdPersonController : MonoBehaviour {
 	}
 
 	public void updateWake() {
-		var xw = transform.position.x;
-		var yw = transform.position.y-4;			
-		var zw = transform.position.z;
-		
-		Vector3 wakePosition = new Vector3(xw,yw,zw);
-		
-		wakeGameObject.transform.position = wakePosition;			
+		wakeGameObject.transform.position = new Vector3(transform.position.x, transform.position.y-4, transform.position.z);
 	}
 	
 	/// <summary>
@@ -1050,7 +1044,7 @@ public class ThirdPersonController : MonoBehaviour {
 	}
 	
 	public bool IsGrounded (){
-		return (((collisionFlags) & CollisionFlags.CollidedBelow) != 0);
+		return (collisionFlags & CollisionFlags.CollidedBelow) != 0;
 	}
 
 	public Vector3 GetDirection (){
@@ -1156,7 +1150,7 @@ public class ThirdPersonController : MonoBehaviour {
 		
 		screenDpi = Screen.dpi;
 		// Screens under 300 dpi, or reporting no dpi, get the smaller font.
-		if(!(screenDpi>=300)) {
+		if(screenDpi < 300) {
 			style.fontSize = 25;
 		} else {
 			style.fontSize = 50;
@@ -1250,7 +1244,7 @@ public class ThirdPersonController : MonoBehaviour {
 				var buttonWidth = 0;
 				var buttonHeight = 0;
 				var msgY = 0;
-				if(!(screenDpi>=300)) {
+				if(screenDpi < 300) {
 					buttonStyle.fontSize = 20;
 					labelStyle.fontSize = 20;
 					msgStyle.fontSize = 20;

@@ -23,15 +23,13 @@ public class winnerScript : MonoBehaviour
 
 		// Below 300 dpi counts as a phone; the y position is in viewport units for a GUIText.
 		if ( screenDpi < 300 ) {	//for phone
-			float yPos = 0.68f;
 			var pos = transform.position;
-			pos.y = yPos;
+			pos.y = 0.68f;
 			transform.position = pos;
 			myText.fontSize = 100;
 		} else {
-			float yPos = 0.75f; //for tablet		
 			var pos = transform.position;
-			pos.y = yPos;
+			pos.y = 0.75f; //for tablet
 			transform.position = pos;
 			myText.fontSize = 150;
 		}
